@@ -8,6 +8,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 
@@ -192,7 +193,7 @@ namespace Digitalizador
                 {
                     String p1 = row.Cells["PathArchivo1"].Value.ToString();
                     String p2 = row.Cells["PathArchivo2"].Value.ToString();
-                    File.Copy(p1, frm_digitalizador.PathComprimido + "\\" + "Archivo" + i.ToString()
+                    File.Copy(p1, frm_digitalizador.PathComprimido + Path.DirectorySeparatorChar + "Archivo" + i.ToString()
                         + "-front.jpeg");
                     //repito para matchear en BD la cantidad de archivos
                     for (int k = 0; k < ClassLote.arr_archivo.Length; k++)
@@ -202,7 +203,7 @@ namespace Digitalizador
                             ClassLote.arr_archivo[k] = "Archivo" + i.ToString() + "-front.jpeg";
                         }
                     }
-                    File.Copy(p2, frm_digitalizador.PathComprimido + "\\" + "Archivo" + i.ToString()
+                    File.Copy(p2, frm_digitalizador.PathComprimido + Path.DirectorySeparatorChar + "Archivo" + i.ToString()
                         + "-back.jpeg");
 
                     i++;
@@ -220,7 +221,7 @@ namespace Digitalizador
                 string nombrezip = generarNombreZip() + "-" + RandomString(4);
                 // The settings file is copied into the folder being zipped, under the archive's
                 // name, so it travels inside the archive.
-                File.Copy(@"C:\Digitalizador\config.xml", frm_digitalizador.PathComprimido + "\\" + nombrezip+".xml");
+                File.Copy(@"C:\Digitalizador\config.xml", frm_digitalizador.PathComprimido + Path.DirectorySeparatorChar + nombrezip+".xml");
 
                 string fileName = frm_digitalizador.PathZips + nombrezip + ".zip";
 
@@ -303,19 +304,19 @@ namespace Digitalizador
             {
                 dgEscan.Rows.Clear();
                 //busco en el directorio pathEscaneadas todos los archivos .jpeg y se los imprimo en el dg
-                var files = Directory.EnumerateFiles(@frm_digitalizador.PathEscaneadas, "*.jpeg");
+                var files = Directory.EnumerateFiles(@frm_digitalizador.PathEscaneadas, "*.jpeg").OrderBy(f => f);
                 foreach (var currentFile in files)
                 {
                     if (flag == true)
                     {
                         // The part of the enumerated path after the folder prefix is appended to
-                        // the folder path with a backslash.
-                        aux1 = @frm_digitalizador.PathEscaneadas + "\\" + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
+                        // the folder path with a directory separator.
+                        aux1 = @frm_digitalizador.PathEscaneadas + Path.DirectorySeparatorChar + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
                         flag = false;
                     }
                     else
                     {
-                        aux2 = @frm_digitalizador.PathEscaneadas + "\\" + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
+                        aux2 = @frm_digitalizador.PathEscaneadas + Path.DirectorySeparatorChar + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
                         dgEscan.Rows.Add("Imagen " + i, aux1, aux2);
                         i++;
                         flag = true;
