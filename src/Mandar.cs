@@ -106,7 +106,7 @@ namespace Digitalizador
             Thread.Sleep(2000);
             frm_subir.Close();
             // Removes whichever row is selected, which is assumed to be the uploaded batch.
-            dgZips.Rows.RemoveAt(dgZips.SelectedRows[0].Index);
+            ((System.Data.DataRowView)dgZips.SelectedRows[0].DataBoundItem).Delete();
             ClassLogs.StgrabarActividadesGenerales("Transferencia Completada.ID = " + id);
         }
         public void uploadddya(string fullName, string Nombre)
@@ -216,7 +216,7 @@ namespace Digitalizador
                 frm_subir.label1.Text = "Envio Completo";
                 Thread.Sleep(2000);
                 frm_subir.Close();
-                dgZips.Rows.RemoveAt(dgZips.SelectedRows[0].Index);
+                ((System.Data.DataRowView)dgZips.SelectedRows[0].DataBoundItem).Delete();
             }
         }
 
@@ -324,14 +324,15 @@ namespace Digitalizador
                 else
                 {
                     MessageBox.Show("Error :No se encuentra el archivo en su computadora", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                    dgZips.Rows.RemoveAt(dgZips.CurrentRow.Index);
+                    ((System.Data.DataRowView)dgZips.CurrentRow.DataBoundItem).Delete();
                 }
             }
         }
 
         private void flagEnviados_SelectedIndexChanged(object sender, EventArgs e)
         {
-
+            // Mono raises no TextChanged when the selection of a DropDownList changes.
+            flagEnviados_TextChanged(sender, e);
         }
         #endregion [BOTONES]
 
