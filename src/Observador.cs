@@ -293,7 +293,7 @@ namespace Digitalizador
         //funcion q carga el dg con los archivos q estan en pathescaneadas
         private void cargardgEscan()
         {
-            // Files are paired in enumeration order: the first of each two is the front (column
+            // Files are paired in name order: the first of each two is the front (column
             // 1), the second the back (column 2). A trailing unpaired file is held in aux1 and
             // never shown. Rows are named from "Imagen 1".
             int i = 1;
