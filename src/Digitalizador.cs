@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 
 namespace Digitalizador
@@ -7,9 +8,9 @@ namespace Digitalizador
     public partial class Digitalizador : Form
     {
         #region [DECLARACIONES]
-        public string PathEscaneadas = @"C:\Digitalizador\Escaneadas\";
-        public string PathComprimido = @"C:\Digitalizador\Comprimido\";
-        public string PathZips = @"C:\Digitalizador\Zips\";
+        public string PathEscaneadas = Path.Combine(@"C:\Digitalizador", "Escaneadas") + Path.DirectorySeparatorChar;
+        public string PathComprimido = Path.Combine(@"C:\Digitalizador", "Comprimido") + Path.DirectorySeparatorChar;
+        public string PathZips = Path.Combine(@"C:\Digitalizador", "Zips") + Path.DirectorySeparatorChar;
         private Configurador frm_configurador;
         private Observador frm_observador;
         internal Configurador Frm_Configurador { get { return frm_configurador; } set { frm_configurador = value; } }

@@ -213,10 +213,14 @@ namespace Digitalizador
                     // The remote name comes from the local path.
                     client.UploadFile(fileStream, Path.GetFileName(fullName), UpdateProgresBar);
                 }
-                frm_subir.label1.Text = "Envio Completo";
+                frm_subir.Invoke(new MethodInvoker(delegate () { frm_subir.label1.Text = "Envio Completo"; }));
                 Thread.Sleep(2000);
-                frm_subir.Close();
-                ((System.Data.DataRowView)dgZips.SelectedRows[0].DataBoundItem).Delete();
+                frm_subir.Invoke(new MethodInvoker(
+                delegate ()
+                {
+                    frm_subir.Close();
+                    ((System.Data.DataRowView)dgZips.SelectedRows[0].DataBoundItem).Delete();
+                }));
             }
         }
 
@@ -324,7 +328,7 @@ namespace Digitalizador
                 else
                 {
                     MessageBox.Show("Error :No se encuentra el archivo en su computadora", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                    ((System.Data.DataRowView)dgZips.CurrentRow.DataBoundItem).Delete();
+                    ((System.Data.DataRowView)dgZips.Rows[0].DataBoundItem).Delete();
                 }
             }
         }

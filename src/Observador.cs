@@ -457,6 +457,7 @@ namespace Digitalizador
                 pbObservador.Dock = DockStyle.None;
                 Zoom.Text = "Zoom ON";
                 pbObservador.SizeMode = PictureBoxSizeMode.AutoSize;
+                pbObservador.Refresh();
             }
         }
 
@@ -476,6 +477,7 @@ namespace Digitalizador
                 pbObservador2.Dock = DockStyle.None;
                 Zoom2.Text = "Zoom ON";
                 pbObservador2.SizeMode = PictureBoxSizeMode.AutoSize;
+                pbObservador2.Refresh();
             }
         }
 

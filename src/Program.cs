@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
@@ -20,8 +21,8 @@ namespace Digitalizador
                 MessageBox.Show("Archivo de configuracion incompleto", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 return;
             }
-            //Registrar terminal por la mac de su primera interfaz de red
-            string mac = NetworkInterface.GetAllNetworkInterfaces()[0].GetPhysicalAddress().ToString();
+            //Registrar terminal por la mac de su primera interfaz de red que tenga una
+            string mac = NetworkInterface.GetAllNetworkInterfaces().Select(n => n.GetPhysicalAddress().ToString()).FirstOrDefault(m => m != "") ?? "";
             ClassManejadorBD.agregarTerminal(mac);
             ClassSession.Pc = ClassManejadorBD.getPc(mac);
             if (new Login().ShowDialog() == DialogResult.OK)

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net.NetworkInformation;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -40,6 +41,8 @@ namespace Digitalizador.Tests
             cerrarLogin.Dispose();
             Assert.True(huboLogin);
             Assert.Equal(1L, Sql("SELECT COUNT(*) FROM terminales"));
+            string mac = NetworkInterface.GetAllNetworkInterfaces().Select(n => n.GetPhysicalAddress().ToString()).First(m => m != "");
+            Assert.Equal(mac, Sql("SELECT mac FROM terminales"));
             Assert.Equal(Sql("SELECT id FROM terminales").ToString(), ClassSession.Pc);
         }
 

@@ -39,7 +39,7 @@ namespace Digitalizador.Tests
 
         private void Llego(string zip)
         {
-            Assert.Equal(200000, new FileInfo(Directory.GetFiles("/home/cliftp", "*" + zip).Single()).Length);
+            Assert.Equal(200000, new FileInfo(Path.Combine("/home/cliftp", zip)).Length);
             Assert.False(File.Exists(digitalizador.PathZips + zip));
             Assert.IsType<DateTime>(Sql("SELECT enviado FROM lotes WHERE dir_zip = @p0", zip));
         }
@@ -74,13 +74,14 @@ namespace Digitalizador.Tests
         }
 
         [Fact]
-        public void EnviarTodo_SubeYMarcaLosLotesYSaltaElQueNoTieneZip()
+        public void EnviarTodo_SaltaElPrimeroSinZipConOtraFilaElegidaYSubeLosDemas()
         {
-            Terminado("dos-a.zip");
             Terminado("falta.zip");
             File.Delete(digitalizador.PathZips + "falta.zip");
+            Terminado("dos-a.zip");
             Terminado("dos-b.zip");
             Mandar mandar = Mostrar(new Mandar(digitalizador));
+            Grilla(mandar).CurrentCell = Grilla(mandar).Rows[2].Cells[0];
             Clic(mandar, "BtnSubirTodos");
             Llego("dos-a.zip");
             Llego("dos-b.zip");

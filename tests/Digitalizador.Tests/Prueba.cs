@@ -40,7 +40,7 @@ namespace Digitalizador.Tests
             ClassSession.UserDni = "30111222";
             ClassSession.Pc = "7";
             ClassConfiguracion.TipeForm = "0";
-            foreach (string carpeta in new[] { @"C:\Digitalizador\Escaneadas\", @"C:\Digitalizador\Comprimido\", Alimentador })
+            foreach (string carpeta in new[] { Path.Combine(@"C:\Digitalizador", "Escaneadas"), Path.Combine(@"C:\Digitalizador", "Comprimido"), Alimentador })
             {
                 if (Directory.Exists(carpeta)) Directory.Delete(carpeta, true);
             }
