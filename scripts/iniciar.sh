@@ -1,6 +1,7 @@
 #!/bin/bash
-# Arranca el Digitalizador en el DISPLAY dado, con MariaDB y el SFTP locales, en run/app (sus
-# C:\Digitalizador\... son nombres de archivo ahi). El escaner es stubs/NTwain: sus hojas son las
+# Arranca el Digitalizador en el DISPLAY dado, con MariaDB y el SFTP locales, en run/app (ahi
+# C:\Digitalizador\config.xml y los dos logs son nombres de archivo, y Escaneadas, Comprimido y Zips
+# son carpetas dentro de una carpeta llamada C:\Digitalizador). El escaner es stubs/NTwain: sus hojas son las
 # imagenes que se pongan en run/alimentador.
 set -e
 RAIZ=$(cd "$(dirname "$0")/.." && pwd)

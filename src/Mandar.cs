@@ -297,12 +297,13 @@ namespace Digitalizador
         private void btnSubirTodos_Click(object sender, EventArgs e)
         {
             int rows = dgZips.Rows.Count;
-            ClassLogs.StgrabarActividadesGenerales("Envio de multiples archivos,cantidad :" + (rows - 1).ToString());
+            ClassLogs.StgrabarActividadesGenerales("Envio de multiples archivos,cantidad :" + rows.ToString());
             for (int i = 0; i <= rows - 1; i++)
             {
                 // Always reads row 0, not row i: a completed upload removes a row from the grid,
                 // so the list shrinks as batches go out. The loop count is fixed before the first
-                // pass.
+                // pass. Row 0 is made current, so the row that uploadSftp removes is the one sent.
+                dgZips.CurrentCell = dgZips.Rows[0].Cells[1];
                 Nombre = Convert.ToString(dgZips.Rows[0].Cells[0].Value);
                 fullName = frm_digitalizador.PathZips + Nombre;
                 if (File.Exists(fullName))

@@ -74,14 +74,14 @@ namespace Digitalizador.Tests
         }
 
         [Fact]
-        public void EnviarTodo_SaltaElPrimeroSinZipConOtraFilaElegidaYSubeLosDemas()
+        public void EnviarTodo_ConLaUltimaFilaElegidaSubeCadaLoteUnaVezYAvisaPorElQueFalta()
         {
+            Terminado("dos-a.zip");
             Terminado("falta.zip");
             File.Delete(digitalizador.PathZips + "falta.zip");
-            Terminado("dos-a.zip");
             Terminado("dos-b.zip");
             Mandar mandar = Mostrar(new Mandar(digitalizador));
-            Grilla(mandar).CurrentCell = Grilla(mandar).Rows[2].Cells[0];
+            Grilla(mandar).CurrentCell = Grilla(mandar).Rows[2].Cells[1];
             Clic(mandar, "BtnSubirTodos");
             Llego("dos-a.zip");
             Llego("dos-b.zip");
