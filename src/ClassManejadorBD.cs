@@ -276,7 +276,7 @@ namespace Digitalizador
                 ClassLogs.StgrabarActividadesGenerales("Cargar datos de lotes para cambiar, id: " + id);
                 conn.Close();
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al traer datoas de lotes para cambiar" + e.ToString());
                 conn.Close();
@@ -353,7 +353,7 @@ namespace Digitalizador
                 conn.Open();
                 id = Convert.ToInt32(com.ExecuteScalar());
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al conectar db al comprobar farmacia" + e.Message);
             }
@@ -408,6 +408,7 @@ namespace Digitalizador
             catch (Exception e)
             {
                 ClassLogs.StgrabarError("Error al traer todo el lote" + e.Message);
+                conn.Close();
                 return ret;
             }
         }
@@ -503,7 +504,7 @@ namespace Digitalizador
                 conn.Open();
                 id = Convert.ToInt32(cmd.ExecuteScalar());
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al conectar db al comprobar dni" + e.Message);
             }
@@ -529,7 +530,7 @@ namespace Digitalizador
                 conn.Open();
                 id = Convert.ToInt32(cmd.ExecuteScalar());
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al conectar db al comprobar dni" + e.Message);
             }
@@ -553,7 +554,7 @@ namespace Digitalizador
                 conn.Open();
                 id = Convert.ToInt32(cmd.ExecuteScalar());
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al conectar db al comprobar farmacia" + e.Message);
             }
@@ -580,7 +581,7 @@ namespace Digitalizador
                 conn.Open();
                 id = Convert.ToInt32(cmd.ExecuteScalar());
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al conectar db al comprobar farmacia" + e.Message);
             }
@@ -760,9 +761,9 @@ namespace Digitalizador
             {
                 //Acciones a realizar al tener los datos
                 conn.Open();
-                id = cmd.ExecuteScalar().ToString();
+                id = Convert.ToString(cmd.ExecuteScalar());
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al traer Tipo" + e.ToString());
             }
@@ -883,9 +884,10 @@ namespace Digitalizador
             try {
                 conn.Open();
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al rellenar dg" + e.ToString());
+                return;
             }
             adaptador1.Fill(dataset1, "lotes");
             conn.Close();
@@ -906,9 +908,10 @@ namespace Digitalizador
             {
                 conn.Open();
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al rellenar dg" + e.Message);
+                return;
             }
             adaptador1.Fill(dataset1, "usuario");
             conn.Close();
@@ -929,9 +932,10 @@ namespace Digitalizador
             {
                 conn.Open();
             }
-            catch (SqlException e)
+            catch (MySqlException e)
             {
                 ClassLogs.StgrabarError("Error al rellenar dg" + e.Message);
+                return;
             }
             adaptador1.Fill(dataset1, "terminales");
             conn.Close();
@@ -1062,6 +1066,7 @@ namespace Digitalizador
                     conn.Open();
                     cmd.ExecuteNonQuery();
                     ClassLogs.StgrabarActividadesGenerales("agregandoTerminal , mac : " + mac);
+                    conn.Close();
                 }
                 catch (Exception e)
                 {
@@ -1338,8 +1343,15 @@ namespace Digitalizador
             comm.Parameters.AddWithValue("@user_dni", userDni);
             comm.Parameters.AddWithValue("@fecha", fecha);
             comm.CommandTimeout = 60;
-            conn.Open();
-            comm.ExecuteNonQuery();
+            try
+            {
+                conn.Open();
+                comm.ExecuteNonQuery();
+            }
+            catch (Exception e)
+            {
+                ClassLogs.StgrabarError("Error al grabar log ,Error : " + e.Message);
+            }
             conn.Close();
         }
     }

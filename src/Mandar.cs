@@ -100,11 +100,13 @@ namespace Digitalizador
         }
         private void backgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            frm_subir.label1.Text = "Upload complete !";
+            frm_subir.label1.Text = e.Error == null ? "Upload complete !" : "Error : " + e.Error.Message;
             // Keeps the completion text on screen for two seconds before closing. The UI thread is
             // blocked meanwhile.
             Thread.Sleep(2000);
             frm_subir.Close();
+            // A failed upload keeps its row.
+            if (e.Error != null) return;
             // Removes whichever row is selected, which is assumed to be the uploaded batch.
             ((System.Data.DataRowView)dgZips.SelectedRows[0].DataBoundItem).Delete();
             ClassLogs.StgrabarActividadesGenerales("Transferencia Completada.ID = " + id);
@@ -273,9 +275,12 @@ namespace Digitalizador
                     frm_subir.label2.Text = "Nombre archivo : " + Nombre;
                     // The upload runs on a pool thread while ShowDialog blocks here. uploadSftp
                     // closes the dialog when it finishes, and only then do the file delete and the
-                    // sent flag run.
-                    Task.Run(() => uploadSftp(fullName, Nombre));
+                    // sent flag run. A failed upload closes the dialog too, and its error goes to
+                    // the catch below before the zip is deleted or the batch flagged as sent.
+                    Task subida = Task.Run(() => uploadSftp(fullName, Nombre));
+                    subida.ContinueWith(t => Invoke(new MethodInvoker(frm_subir.Close)), TaskContinuationOptions.OnlyOnFaulted);
                     frm_subir.ShowDialog();
+                    if (subida.IsFaulted) throw subida.Exception.InnerException;
                     // The local zip is deleted before the batch is flagged as sent. If EnviarLote
                     // throws, the file is already gone.
                     File.Delete(fullName);
@@ -315,8 +320,10 @@ namespace Digitalizador
                         frm_subir.label2.Text = "Nombre archivo : " + Nombre;
                         // The lambda reads the fullName and Nombre fields when it runs. They are
                         // not reassigned until ShowDialog returns, so it sees this batch's values.
-                        Task.Run(() => uploadSftp(fullName, Nombre));
+                        Task subida = Task.Run(() => uploadSftp(fullName, Nombre));
+                        subida.ContinueWith(t => Invoke(new MethodInvoker(frm_subir.Close)), TaskContinuationOptions.OnlyOnFaulted);
                         frm_subir.ShowDialog();
+                        if (subida.IsFaulted) throw subida.Exception.InnerException;
                         File.Delete(fullName);
                         ClassManejadorBD.EnviarLote(id);
                     }

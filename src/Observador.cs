@@ -219,6 +219,9 @@ namespace Digitalizador
                 // get different archive names; CreateFromDirectory throws if the target zip
                 // already exists.
                 string nombrezip = generarNombreZip() + "-" + RandomString(4);
+                // generarNombreZip answers "error" when the batch data can't be read or its form
+                // type is unknown: no archive is made or recorded under that name.
+                if (nombrezip.StartsWith("error-")) throw new Exception("Imposible generar nombre de archivo zip");
                 // The settings file is copied into the folder being zipped, under the archive's
                 // name, so it travels inside the archive.
                 File.Copy(@"C:\Digitalizador\config.xml", frm_digitalizador.PathComprimido + Path.DirectorySeparatorChar + nombrezip+".xml");
@@ -371,7 +374,7 @@ namespace Digitalizador
         }
         public void Ant()
         {
-            if (dgEscan.CurrentCell.RowIndex != 0)
+            if (dgEscan.CurrentCell != null && dgEscan.CurrentCell.RowIndex != 0)
             {
                 int fila = dgEscan.CurrentCell.RowIndex - 1;
                 dgEscan.CurrentCell = dgEscan.Rows[fila].Cells[0];
@@ -380,9 +383,9 @@ namespace Digitalizador
                 rutaarchivo1 = PathArchivo1;
                 rutaarchivo2 = PathArchivo2;
                 FileStream fs = new FileStream(PathArchivo1, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                pbObservador.Image = System.Drawing.Image.FromStream(fs);
+                using (Image imagen = System.Drawing.Image.FromStream(fs)) pbObservador.Image = new Bitmap(imagen);
                 FileStream fs2 = new FileStream(PathArchivo2, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                pbObservador2.Image = System.Drawing.Image.FromStream(fs2);
+                using (Image imagen = System.Drawing.Image.FromStream(fs2)) pbObservador2.Image = new Bitmap(imagen);
                 fs.Close();
                 fs2.Close();
             }
@@ -394,7 +397,7 @@ namespace Digitalizador
         }
         public void Sig()
         {
-            if (dgEscan.CurrentCell.RowIndex != (cantidadScan - 1))
+            if (dgEscan.CurrentCell != null && dgEscan.CurrentCell.RowIndex != (cantidadScan - 1))
             {
                 int fila = dgEscan.CurrentCell.RowIndex + 1;
                 dgEscan.CurrentCell = dgEscan.Rows[fila].Cells[0];
@@ -403,9 +406,9 @@ namespace Digitalizador
                 rutaarchivo1 = PathArchivo1;
                 rutaarchivo2 = PathArchivo2;
                 FileStream fs = new FileStream(PathArchivo1, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                pbObservador.Image = System.Drawing.Image.FromStream(fs);
+                using (Image imagen = System.Drawing.Image.FromStream(fs)) pbObservador.Image = new Bitmap(imagen);
                 FileStream fs2 = new FileStream(PathArchivo2, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-                pbObservador2.Image = System.Drawing.Image.FromStream(fs2);
+                using (Image imagen = System.Drawing.Image.FromStream(fs2)) pbObservador2.Image = new Bitmap(imagen);
                 fs.Close();
                 fs2.Close();
 
@@ -486,6 +489,8 @@ namespace Digitalizador
             // The file is copied into a new Bitmap inside the using block because Image.FromFile
             // keeps the file locked; the Save below to the same path needs that lock released.
             // Each rotation turns the image 90 degrees counterclockwise and re-encodes it as JPEG.
+            // With no image shown there is nothing to turn.
+            if (pbObservador.Image == null) return;
             using (Image original = Image.FromFile(rutaarchivo1))
             {
                 bitmap1 = new Bitmap(original);
@@ -499,6 +504,7 @@ namespace Digitalizador
         }
         private void girar2_Click_1(object sender, EventArgs e)
         {
+            if (pbObservador2.Image == null) return;
             using (Image original = Image.FromFile(rutaarchivo2))
             {
                 bitmap2 = new Bitmap(original);
@@ -568,33 +574,37 @@ namespace Digitalizador
             rutaarchivo1 = PathArchivo1;
             rutaarchivo2 = PathArchivo2;
             FileStream fs = new FileStream(PathArchivo1, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            pbObservador.Image = System.Drawing.Image.FromStream(fs);
+            using (Image imagen = System.Drawing.Image.FromStream(fs)) pbObservador.Image = new Bitmap(imagen);
             FileStream fs2 = new FileStream(PathArchivo2, System.IO.FileMode.Open, System.IO.FileAccess.Read);
-            pbObservador2.Image = System.Drawing.Image.FromStream(fs2);
+            using (Image imagen = System.Drawing.Image.FromStream(fs2)) pbObservador2.Image = new Bitmap(imagen);
             fs.Close();
             fs2.Close();
         }
         /// <summary>
-        /// Up and Right move forward, Down and Left move back; the base call still runs so the keys
-        /// also get their default handling.
+        /// Up and Right move forward, Down and Left move back; these keys are not passed on, so the
+        /// focused grid does not move its row a second time.
         /// </summary>
         protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
             if (keyData == Keys.Up)
             {
                 Sig();
+                return true;
             }
             if (keyData == Keys.Down)
             {
                 Ant();
+                return true;
             }
             if (keyData == Keys.Left)
             {
                 Ant();
+                return true;
             }
             if (keyData == Keys.Right)
             {
                 Sig();
+                return true;
             }
             return base.ProcessCmdKey(ref msg, keyData);
         }

@@ -48,6 +48,11 @@ namespace Digitalizador.Tests
             Assert.False(ClassManejadorBD.agregarUsuario("20111222", "Eva", "Gomez", "ana@localhost", "clave", "4"));
             Assert.Equal(new[] { "Usuario creado con exito", "El dni ya existe en la base de datos", "El email ya se encuentra registrado" }, Mensajes);
             Assert.Equal(1L, Sql("SELECT COUNT(*) FROM usuario"));
+
+            // Sin base de datos el registro avisa y no sigue
+            ClassConfiguracion.PuertoMysql = "1";
+            Assert.False(ClassManejadorBD.agregarUsuario("20111222", "Eva", "Gomez", "eva@localhost", "clave", "4"));
+            Assert.Equal("Error al registrar usuario", Mensajes.Last());
         }
 
         [Fact]
@@ -129,6 +134,11 @@ namespace Digitalizador.Tests
             Assert.Equal(new object[] { "Autorizado", "Especiales", "Ambulatorio" }, Columna(grilla, "plan"));
             Assert.False(ClassManejadorBD.comprobarPre("1234", "555", "3", "30"));
             Assert.True(ClassManejadorBD.comprobarPre("1234", "555", "3", "32"));
+
+            // Sin base de datos la grilla de administracion queda como estaba
+            ClassConfiguracion.PuertoMysql = "1";
+            ClassManejadorBD.rellenarDGAdm(grilla);
+            Assert.Equal(3, grilla.Rows.Count);
         }
 
         [Fact]

@@ -63,7 +63,7 @@ namespace Digitalizador.Tests
         }
 
         [Fact]
-        public void Enviar_SubeElZipPorSftpYLoMarcaEnviado()
+        public void Enviar_SubeElZipPorSftpYLoMarcaEnviadoYSinServidorAvisaYLoDeja()
         {
             Terminado("uno.zip");
             Mandar mandar = Mostrar(new Mandar(digitalizador));
@@ -71,6 +71,21 @@ namespace Digitalizador.Tests
             Llego("uno.zip");
             Assert.Empty(Zips(mandar));
             Assert.Contains("Nombre archivo : uno.zip|Envio Completo|200000/200000", Subidas);
+
+            // Sin servidor SFTP se cierra el progreso, se avisa y el lote queda sin enviar con su zip
+            // (un timer cierra el progreso si quedara abierto, como lo cerraria el usuario)
+            Terminado("dos.zip");
+            mandar.aux();
+            ClassConfiguracion.PuertoSftp = "1";
+            System.Windows.Forms.Timer cerrar = new System.Windows.Forms.Timer { Interval = 5000 };
+            cerrar.Tick += (s, e) => mandar.Frm_subir.Close();
+            cerrar.Start();
+            Clic(mandar, "btnSubir");
+            cerrar.Dispose();
+            Assert.StartsWith("Error : ", Mensajes.Single());
+            Assert.True(File.Exists(digitalizador.PathZips + "dos.zip"));
+            Assert.Equal(DBNull.Value, Sql("SELECT enviado FROM lotes WHERE dir_zip = @p0", "dos.zip"));
+            Assert.Equal(new[] { "dos.zip" }, Zips(mandar));
         }
 
         [Fact]
@@ -133,10 +148,14 @@ namespace Digitalizador.Tests
             DataGridViewRow fila = Grilla(mandar).Rows[0];
             Assert.Equal(nuevos, new[] { "cod_farma", "nro_pre", "nro_lote" }.Select(c => fila.Cells[c].Value.ToString()));
             Assert.True(cambiar.IsDisposed);
+
+            // Sin base de datos se abre vacio
+            ClassConfiguracion.PuertoMysql = "1";
+            Assert.Equal("", Campo<TextBox>(Mostrar(new Cambiar(id.ToString(), mandar)), "txtFarmacia").Text);
         }
 
         [Fact]
-        public void SubirFtp_LlegaAlServidorCierraElProgresoYQuitaLaFila()
+        public void SubirFtp_LlegaAlServidorCierraElProgresoYQuitaLaFilaYSiFallaLaDeja()
         {
             Terminado("ftp.zip");
             Mandar mandar = Mostrar(new Mandar(digitalizador));
@@ -147,6 +166,13 @@ namespace Digitalizador.Tests
             WebClient cliente = new WebClient { Credentials = new NetworkCredential("ftp", "<LOCAL_FTP_PASSWORD>") };
             Assert.Equal(200000, cliente.DownloadData("ftp://127.0.0.1/ftp.zip").Length);
             Assert.Empty(Zips(mandar));
+
+            // Un zip que falta no se da por subido: su fila queda
+            mandar.aux();
+            mandar.Frm_subir = Mostrar(new Subir());
+            mandar.uploadLocal(digitalizador.PathZips + "falta.zip", "falta.zip");
+            Esperar(() => mandar.Frm_subir.IsDisposed);
+            Assert.Equal(new[] { "ftp.zip" }, Zips(mandar));
         }
     }
 }

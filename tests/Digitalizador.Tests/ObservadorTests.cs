@@ -53,6 +53,9 @@ namespace Digitalizador.Tests
         [Fact]
         public void Navegar_BotonesTeclasYClicMuestranFrenteYDorsoDeLaFila()
         {
+            // Sin filas, A y D no hacen nada
+            Evento(observador, "OnKeyDown", new KeyEventArgs(Keys.A));
+            Evento(observador, "OnKeyDown", new KeyEventArgs(Keys.D));
             Escanear(digitalizador, 6);
             ClicEnFila(1);
             Assert.Equal(new[] { 3, 4 }, EnPantalla());
@@ -69,6 +72,11 @@ namespace Digitalizador.Tests
                 Evento(observador, "ProcessCmdKey", new Message(), tecla.Item1);
                 Assert.Equal(tecla.Item2, EnPantalla()[0]);
             }
+            // Una flecha que llega a la grilla, como la entrega el bucle de mensajes, mueve la fila una sola vez
+            Message flecha = Message.Create(observador.dgEscan.Handle, 0x100, (IntPtr)Keys.Down, IntPtr.Zero);
+            if (!observador.dgEscan.PreProcessMessage(ref flecha)) Evento(observador.dgEscan, "WndProc", flecha);
+            Assert.Equal(new[] { 1, 2 }, EnPantalla());
+            Assert.Equal(0, observador.dgEscan.CurrentCell.RowIndex);
         }
 
         [Fact]
@@ -178,6 +186,19 @@ namespace Digitalizador.Tests
             Assert.Equal("SI", Sql("SELECT digitalizado FROM presentacion WHERE nro_lote = @p0", 2));
             Assert.False(digitalizador.Frm_Configurador.Enabled);
             Assert.True(Campo<Button>(digitalizador, "btnNuevo").Enabled);
+        }
+
+        [Fact]
+        public void Terminar_ConTipoDeFormularioDesconocidoAvisaYNoArmaNiRegistraElZip()
+        {
+            // generarNombreZip no conoce el tipo 2 y responde "error"
+            Sql("UPDATE lotes SET tpo_form = @p0", "2");
+            Escanear(digitalizador, 2);
+            Clic(digitalizador, "btnTerminar");
+            Assert.StartsWith("Problema armando el zip", Mensajes.Single());
+            Assert.Equal(DBNull.Value, Sql("SELECT dir_zip FROM lotes"));
+            Assert.Empty(Directory.GetFiles(digitalizador.PathZips, "error-*"));
+            Assert.Equal(2, Directory.GetFiles(digitalizador.PathEscaneadas).Length);
         }
 
         [Fact]
