@@ -331,6 +331,8 @@ namespace Digitalizador
                     {
                         MessageBox.Show("Error : " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                         ClassLogs.StgrabarError("Error al subir archivo. Error : " + ex.Message);
+                        // The failed batch stays in row 0, so a further pass would only send it again.
+                        break;
                     }
                 }
                 else

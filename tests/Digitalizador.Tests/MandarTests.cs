@@ -89,7 +89,7 @@ namespace Digitalizador.Tests
         }
 
         [Fact]
-        public void EnviarTodo_ConLaUltimaFilaElegidaSubeCadaLoteUnaVezYAvisaPorElQueFalta()
+        public void EnviarTodo_ConLaUltimaFilaElegidaSubeCadaLoteUnaVezYAvisaPorElQueFaltaYSinServidorUnaVez()
         {
             Terminado("dos-a.zip");
             Terminado("falta.zip");
@@ -103,6 +103,17 @@ namespace Digitalizador.Tests
             Assert.Equal("Error :No se encuentra el archivo en su computadora", Mensajes.Single());
             Assert.Equal(DBNull.Value, Sql("SELECT enviado FROM lotes WHERE dir_zip = @p0", "falta.zip"));
             Assert.Empty(Zips(mandar));
+
+            // Sin servidor SFTP, tras el aviso por el que falta, avisa una sola vez y deja los dos lotes sin enviar
+            Terminado("tres-a.zip");
+            Terminado("tres-b.zip");
+            mandar.aux();
+            ClassConfiguracion.PuertoSftp = "1";
+            Mensajes.Clear();
+            Clic(mandar, "BtnSubirTodos");
+            Assert.Equal(2, Mensajes.Count);
+            Assert.StartsWith("Error : ", Mensajes[1]);
+            Assert.Equal(new[] { "tres-a.zip", "tres-b.zip" }, Zips(mandar));
         }
 
         [Fact]
