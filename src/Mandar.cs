@@ -113,8 +113,6 @@ namespace Digitalizador
         }
         public void uploadddya(string fullName, string Nombre)
         {
-            // Get the FileInformation
-            FileInfo _fileInformation = new FileInfo(fullName);
             // Fill the Object Properties
             _inputParameter.Username = "cliftp";
             _inputParameter.Password = "<FTP_PASSWORD>";
@@ -126,8 +124,6 @@ namespace Digitalizador
         }
         public void upload2(string fullName, string Nombre)
         {
-            // Get the FileInformation
-            FileInfo _fileInformation = new FileInfo(fullName);
             // Fill the Object Properties
             _inputParameter.Username = "cliftp";
             _inputParameter.Password = "<FTP_PASSWORD>";
@@ -139,8 +135,6 @@ namespace Digitalizador
         }
         public void uploadcaco(string fullName, string Nombre)
         {
-            // Get the FileInformation
-            FileInfo _fileInformation = new FileInfo(fullName);
             // Fill the Object Properties
             _inputParameter.Username = "cliftp";
             _inputParameter.Password = "<FTP_PASSWORD>";
@@ -152,8 +146,6 @@ namespace Digitalizador
         }
         public void uploadfacaf(string fullName, string Nombre)
         {
-            // Get the FileInformation
-            FileInfo _fileInformation = new FileInfo(fullName);
             // Fill the Object Properties
             _inputParameter.Username = "cliftp";
             _inputParameter.Password = "<FTP_PASSWORD_2>";
@@ -165,8 +157,6 @@ namespace Digitalizador
         }
         public void uploadLocal(string fullName, string Nombre)
         {
-            // Get the FileInformation
-            FileInfo _fileInformation = new FileInfo(fullName);
             // Fill the Object Properties
             _inputParameter.Username = "ftp";
             _inputParameter.Password = "<LOCAL_FTP_PASSWORD>";
@@ -192,7 +182,6 @@ namespace Digitalizador
                 client.Connect();
                 Console.WriteLine("Connected to {0}", ftpServerIP);
 
-                var isconnected = client.IsConnected;
 
 
                 // The remote name passed to UploadFile is only the file name, so the file lands in

@@ -3,7 +3,6 @@ using NTwain;
 using NTwain.Data;
 using Renci.SshNet;
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -141,11 +140,9 @@ namespace Digitalizador
                 {
                     dgEscan.CurrentCell = dgEscan.Rows[fila].Cells[0];
                 }
-                string recetaaux1 = dgEscan.Rows[fila].Cells[1].Value.ToString();
-                string recetaaux2 = dgEscan.Rows[fila].Cells[2].Value.ToString();
                 // Kept so postScan can give the replacement scan these same file names.
-                recetaborrada1 = recetaaux1;
-                recetaborrada2 = recetaaux2;
+                recetaborrada1 = dgEscan.Rows[fila].Cells[1].Value.ToString();
+                recetaborrada2 = dgEscan.Rows[fila].Cells[2].Value.ToString();
                 DialogResult dialogResult;
                 if (dgEscan.SelectedRows.Count > 0)
                 {
@@ -189,7 +186,7 @@ namespace Digitalizador
 
                 //ciclo q me encontro las imagenes escaneadas y las copie d
                 //una carpeta a la otra renombrandola
-                foreach (DataGridViewRow row in (IEnumerable)dgEscan.Rows)
+                foreach (DataGridViewRow row in dgEscan.Rows)
                 {
                     String p1 = row.Cells["PathArchivo1"].Value.ToString();
                     String p2 = row.Cells["PathArchivo2"].Value.ToString();
