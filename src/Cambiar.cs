@@ -20,7 +20,7 @@ namespace Digitalizador
         private void btnGuardar_Click(object sender, EventArgs e)
         {
             ClassManejadorBD.grabar_lote_modificado(id_lote, txtFarmacia.Text, txtPresentacion.Text, txtLote.Text);
-            frm_mandar.aux();
+            frm_mandar.recargarNoEnviados();
             Close();
         }
     }

@@ -592,14 +592,14 @@ namespace Digitalizador
         }
 
         //Reiniciar contraseña
-        public static bool reiniciarContraseña(string email, string aux)
+        public static bool reiniciarContraseña(string email, string password)
         {
             try
             {
                 string update = "UPDATE usuario SET password = @password WHERE email = @email";
                 MySqlConnection conn = new MySqlConnection(conectar());
                 MySqlCommand cmd = new MySqlCommand(update, conn);
-                cmd.Parameters.AddWithValue("@password", aux);
+                cmd.Parameters.AddWithValue("@password", password);
                 cmd.Parameters.AddWithValue("@email", email);
                 cmd.CommandTimeout = 60;
                 conn.Open();
@@ -971,7 +971,7 @@ namespace Digitalizador
         }
 
         //Actualizar mac
-        public static void updateMac(string mac, string aux)
+        public static void updateMac(string mac, string id)
         {
             try
             {
@@ -979,11 +979,11 @@ namespace Digitalizador
                 MySqlConnection conn = new MySqlConnection(conectar());
                 MySqlCommand com = new MySqlCommand(update, conn);
                 com.Parameters.AddWithValue("@mac", mac);
-                com.Parameters.AddWithValue("@id", aux);
+                com.Parameters.AddWithValue("@id", id);
                 com.CommandTimeout = 60;
                 conn.Open();
                 com.ExecuteNonQuery();
-                ClassLogs.StgrabarActividadesGenerales("Actualizacion de mac , en terminal : " + aux);
+                ClassLogs.StgrabarActividadesGenerales("Actualizacion de mac , en terminal : " + id);
                 conn.Close();
             }
             catch (Exception e)

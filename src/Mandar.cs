@@ -345,7 +345,7 @@ namespace Digitalizador
             frm_cambiar = new Cambiar(id_lote, this);
             frm_cambiar.ShowDialog();
         }
-        public void aux()
+        public void recargarNoEnviados()
         {
             // Reloads the unsent batches for the session user and computer.
             ClassManejadorBD.rellenarDG(dgZips, ClassSession.UserDni, "N", ClassSession.Pc);

@@ -75,45 +75,45 @@ namespace Digitalizador
                 {
                     case "0":
                         string dia = DateTime.Now.ToString("yyMMdd");
-                        string aux1 = data[2];
-                        for (int i = aux1.Length; i < 8; i++)
+                        string nroPre = data[2];
+                        for (int i = nroPre.Length; i < 8; i++)
                         {
                             dia = dia + "0";
                         }
-                        dia = dia + aux1;
-                        string aux2 = data[3];
-                        for (int i = aux2.Length; i < 2; i++)
+                        dia = dia + nroPre;
+                        string nroLote = data[3];
+                        for (int i = nroLote.Length; i < 2; i++)
                         {
                             dia = dia + "0";
                         }
-                        dia = dia + aux2;
+                        dia = dia + nroLote;
                         ClassLogs.StgrabarActividadesGenerales(dia);
                         return dia;
                     // Case "1": data[1] padded to 5, data[4] to 2, data[3] to 2, then data[5] as
                     // is. With "42", "3", "7", "X" the result is "000420307X". Any other data[0]
                     // gives "error".
                     case "1":
-                        string aux3 = data[1];
-                        string cantidad = "";
-                        for (int i = aux3.Length; i < 5; i++)
+                        string codFarma = data[1];
+                        string nombre = "";
+                        for (int i = codFarma.Length; i < 5; i++)
                         {
-                            cantidad = cantidad + "0";
+                            nombre = nombre + "0";
                         }
-                        cantidad = cantidad + aux3;
-                        string aux4 = data[4];
-                        for (int i = aux4.Length; i < 2; i++)
+                        nombre = nombre + codFarma;
+                        string codPlan = data[4];
+                        for (int i = codPlan.Length; i < 2; i++)
                         {
-                            cantidad = cantidad + "0";
+                            nombre = nombre + "0";
                         }
-                        cantidad = cantidad + aux4;
+                        nombre = nombre + codPlan;
                         string codBarra = data[3];
                         for (int i = codBarra.Length; i < 2; i++)
                         {
-                            cantidad = cantidad + "0";
+                            nombre = nombre + "0";
                         }
-                        cantidad = cantidad + codBarra + data[5];
-                        ClassLogs.StgrabarActividadesGenerales(cantidad);
-                        return cantidad;
+                        nombre = nombre + codBarra + data[5];
+                        ClassLogs.StgrabarActividadesGenerales(nombre);
+                        return nombre;
                     default:
                         return "error";
                 }
@@ -294,12 +294,12 @@ namespace Digitalizador
         private void cargardgEscan()
         {
             // Files are paired in name order: the first of each two is the front (column
-            // 1), the second the back (column 2). A trailing unpaired file is held in aux1 and
+            // 1), the second the back (column 2). A trailing unpaired file is held in frente and
             // never shown. Rows are named from "Imagen 1".
             int i = 1;
-            string aux1 = "";
-            string aux2 = "";
-            bool flag = true;
+            string frente = "";
+            string dorso = "";
+            bool esFrente = true;
             try
             {
                 dgEscan.Rows.Clear();
@@ -307,19 +307,19 @@ namespace Digitalizador
                 var files = Directory.EnumerateFiles(@frm_digitalizador.PathEscaneadas, "*.jpeg").OrderBy(f => f);
                 foreach (var currentFile in files)
                 {
-                    if (flag == true)
+                    if (esFrente == true)
                     {
                         // The part of the enumerated path after the folder prefix is appended to
                         // the folder path with a directory separator.
-                        aux1 = @frm_digitalizador.PathEscaneadas + Path.DirectorySeparatorChar + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
-                        flag = false;
+                        frente = @frm_digitalizador.PathEscaneadas + Path.DirectorySeparatorChar + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
+                        esFrente = false;
                     }
                     else
                     {
-                        aux2 = @frm_digitalizador.PathEscaneadas + Path.DirectorySeparatorChar + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
-                        dgEscan.Rows.Add("Imagen " + i, aux1, aux2);
+                        dorso = @frm_digitalizador.PathEscaneadas + Path.DirectorySeparatorChar + currentFile.Substring(@frm_digitalizador.PathEscaneadas.Length);
+                        dgEscan.Rows.Add("Imagen " + i, frente, dorso);
                         i++;
-                        flag = true;
+                        esFrente = true;
                     }                  
                 }
 

@@ -75,7 +75,7 @@ namespace Digitalizador.Tests
             // Sin servidor SFTP se cierra el progreso, se avisa y el lote queda sin enviar con su zip
             // (un timer cierra el progreso si quedara abierto, como lo cerraria el usuario)
             Terminado("dos.zip");
-            mandar.aux();
+            mandar.recargarNoEnviados();
             ClassConfiguracion.PuertoSftp = "1";
             System.Windows.Forms.Timer cerrar = new System.Windows.Forms.Timer { Interval = 5000 };
             cerrar.Tick += (s, e) => mandar.Frm_subir.Close();
@@ -107,7 +107,7 @@ namespace Digitalizador.Tests
             // Sin servidor SFTP, tras el aviso por el que falta, avisa una sola vez y deja los dos lotes sin enviar
             Terminado("tres-a.zip");
             Terminado("tres-b.zip");
-            mandar.aux();
+            mandar.recargarNoEnviados();
             ClassConfiguracion.PuertoSftp = "1";
             Mensajes.Clear();
             Clic(mandar, "BtnSubirTodos");
@@ -179,7 +179,7 @@ namespace Digitalizador.Tests
             Assert.Empty(Zips(mandar));
 
             // Un zip que falta no se da por subido: su fila queda
-            mandar.aux();
+            mandar.recargarNoEnviados();
             mandar.Frm_subir = Mostrar(new Subir());
             mandar.uploadLocal(digitalizador.PathZips + "falta.zip", "falta.zip");
             Esperar(() => mandar.Frm_subir.IsDisposed);
